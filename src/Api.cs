@@ -1,6 +1,7 @@
 using System;
 using System.Net.Http;
 using System.Net.Http.Json;
+using System.Threading.Tasks;
 using System.Windows;
 using Torberia.Properties;
 using Torberia.Windows;
@@ -20,7 +21,16 @@ namespace Torberia
         public async void Auth(Models.Server.Auth auth, Login login)
         {
             login.SetBtnContent("Подождите...");
-            var response = await client.PostAsJsonAsync("auth", auth);
+            HttpResponseMessage response;
+            try
+            {
+                response = await client.PostAsJsonAsync("auth", auth);
+            }
+            catch (Exception e) when (e is HttpRequestException || e is TaskCanceledException)
+            {
+                login.SetBtnContent("Сервер недоступен");
+                return;
+            }
 
             if (!response.IsSuccessStatusCode)
             {
